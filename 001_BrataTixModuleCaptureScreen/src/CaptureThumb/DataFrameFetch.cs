@@ -1,0 +1,12 @@
+namespace BrataTix.Module.CaptureScreen.CaptureThumb
+{
+    public class DataFrameFetch
+    {
+        public DataFrameFetch()
+        {
+
+        }
+
+    }
+
+}
