@@ -22,12 +22,12 @@ namespace TorveNix.Controls
         public SelectBox(double width, double height, int selectid, List<HQ_PrepareLession_Item> list, MethodsCallBack callback)
         {
             InitializeComponent();
-            SetSize();
             _callBack = callback;
             selectID = selectid;
             panelWidth = width;
             sb_BT.Width = width;
             sb_BT.Height = height;
+            SetSize();
             items = list;
             CreateSBButtons();
         }
@@ -38,13 +38,13 @@ namespace TorveNix.Controls
         public SelectBox(double width, double height, int s_id,int g_id,int v_id, List<HQ_PrepareLession_Item> list, MethodsCallBack2 callback)
         {
             InitializeComponent();
-            SetSize();
             _callBack2 = callback;
             sID = s_id;
             gID = g_id;
             vID = v_id;
             sb_BT.Width = width;
             sb_BT.Height = height;
+            SetSize();
             items = list;
             CreateTeachSBButtons();
         }
@@ -53,8 +53,8 @@ namespace TorveNix.Controls
 
         #region 样式设置
         /// <summary>
-        /// This runs before the constructor sets sb_BT.Width and Height. It therefore reads sb_BT's
-        /// size before any explicit value is given.
+        /// This runs after the constructor sets sb_BT.Width and Height, so the white strip takes the
+        /// button's width and sits on its bottom edge.
         /// </summary>
         private void SetSize()
         {

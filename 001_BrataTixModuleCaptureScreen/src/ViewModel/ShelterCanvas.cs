@@ -362,9 +362,15 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 e.Source.Equals(this.maskRectBottom);
         }
 
+        /// <summary>
+        /// A press on the canvas or a mask starts a drag that draws a new region.
+        /// </summary>
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
-           
+            if (this.IsMouseOnThis(e))
+            {
+                this.PrepareShowMask(e.GetPosition(this));
+            }
         }
 
         /// <summary>
