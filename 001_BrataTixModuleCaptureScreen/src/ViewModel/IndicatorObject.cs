@@ -14,9 +14,9 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         #region Fields
         private ShelterCanvas owner;
         /// <summary>
-        /// Holds a value only while a drag is in progress: the press point on the canvas.
+        /// The press point on the canvas; a drag lasts while the indicator holds the mouse capture.
         /// </summary>
-        private Point? dragStartPoint = null;
+        private Point dragStartPoint;
         private Point dragStartLocation;
         #endregion
 
@@ -50,9 +50,9 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (this.dragStartPoint.HasValue && e.LeftButton == MouseButtonState.Pressed)
+            if (this.IsMouseCaptured && e.LeftButton == MouseButtonState.Pressed)
             {
-                Vector offset = e.GetPosition(this.owner) - this.dragStartPoint.Value;
+                Vector offset = e.GetPosition(this.owner) - this.dragStartPoint;
                 this.owner.UpdateSelectionRegion(new Rect(this.dragStartLocation + offset, new Size(this.Width, this.Height)));
             }
         }
@@ -60,7 +60,6 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonUp(e);
-            this.dragStartPoint = null;
             this.ReleaseMouseCapture();
         }
         #endregion
