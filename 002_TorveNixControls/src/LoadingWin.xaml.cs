@@ -13,6 +13,8 @@ namespace TorveNix.Controls
     public partial class LoadingWin : Window
     {
         public System.Threading.Thread closeTH;
+        // Set when the window closes; the message and spinner threads end on it.
+        private volatile bool isClosed;
         private string[] pageLoadingTxt = new string[] {"正在读取教学属性信息...",
                                                         "正在打开教学课本...",
                                                         "正在加载章节目录...",
@@ -42,8 +44,8 @@ namespace TorveNix.Controls
             #region 消息线程
             int countT = 0;
             // Type 0 shows one fixed message. Types 1, 2 and 3 cycle through the page, office-open
-            // and office-close lists every 1.5 s. Any other value leaves tb empty, but the close
-            // timer still starts.
+            // and office-close lists every 1.5 s until the window closes. Any other value leaves tb
+            // empty, but the close timer still starts.
             if (type == 0)//直接加载显示--在线路线
             {
                 this.tb.Text = "正在加载中，请稍等...";
@@ -52,7 +54,7 @@ namespace TorveNix.Controls
             {
                 new System.Threading.Thread(new System.Threading.ThreadStart(()=>
                 {
-                    while (true)
+                    while (!this.isClosed)
                     {
                         // countT is read and advanced only inside the dispatched action, so only
                         // the UI thread touches it. It wraps from 4 back to 0, which relies on
@@ -74,7 +76,7 @@ namespace TorveNix.Controls
             {
                 new System.Threading.Thread(new System.Threading.ThreadStart(() =>
                 {
-                    while (true)
+                    while (!this.isClosed)
                     {
                         this.Dispatcher.BeginInvoke(new Action(() =>
                         {
@@ -94,7 +96,7 @@ namespace TorveNix.Controls
             {
                 new System.Threading.Thread(new System.Threading.ThreadStart(() =>
                 {
-                    while (true)
+                    while (!this.isClosed)
                     {
                         this.Dispatcher.BeginInvoke(new Action(() =>
                         {
@@ -141,14 +143,14 @@ namespace TorveNix.Controls
             #endregion
             // ShowDialog blocks the caller until the window closes, so every thread has to be
             // started before this line. They are background threads, so they do not keep the
-            // process alive.
+            // process alive, and the loops end once the window has closed.
             this.ShowDialog();
         }
         private void Start()
         {
             new System.Threading.Thread(new System.Threading.ThreadStart(()=>
             {
-                while (true)
+                while (!this.isClosed)
                 {
                     this.Dispatcher.BeginInvoke(new Action(() => 
                     {
@@ -159,6 +161,11 @@ namespace TorveNix.Controls
                     System.Threading.Thread.Sleep(90);
                 }
             })) { IsBackground = true }.Start();
+        }
+        protected override void OnClosed(EventArgs e)
+        {
+            this.isClosed = true;
+            base.OnClosed(e);
         }
         private void HandleAnimationTick(object sender, EventArgs e)
         {
@@ -190,7 +197,7 @@ namespace TorveNix.Controls
             //最省事的办法
             this.Top = 48 / scalRate;
             this.Width = bg.Width = System.Windows.Forms.SystemInformation.WorkingArea.Width / scalRate;
-            this.Height = bg.Height = (System.Windows.Forms.SystemInformation.WorkingArea.Height - 48 / scalRate) / scalRate;
+            this.Height = bg.Height = (System.Windows.Forms.SystemInformation.WorkingArea.Height - 48) / scalRate;
             this.tb.FontSize = 14 / scalRate;
             // Nine dots are placed 36° (2π/10) apart starting at π. They fill nine of ten slots on
             // the circle and leave one gap, and the XAML opacities fade from 1.0 to 0.2.

@@ -177,8 +177,9 @@ namespace TorveNix.Controls
         /// <param name="e"></param>
         public void NextPage_Click(object sender, MouseButtonEventArgs e)
         {
-            // Stepping forward from the last page is ignored.
-            if (_pageNow == _allPageCount)
+            // Stepping forward from the last page is ignored, and so is every step when there are
+            // no pages at all.
+            if (_pageNow >= _allPageCount)
                 return;
             pagePrevTB.Foreground = new SolidColorBrush(Color.FromArgb(255, 102, 102, 102));
             b1.Cursor = Cursors.Hand;
