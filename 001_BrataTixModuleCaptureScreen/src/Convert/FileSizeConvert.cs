@@ -31,7 +31,7 @@ namespace BrataTix.Module.CaptureScreen.Convert
             {
                 if (size >= 1024 && size < 1024 * 1000)
                 {
-                    vFileSize = (size / 1000).ToString() + " KB";
+                    vFileSize = (size / 1024).ToString() + " KB";
                 }
                 else if (size < 1024)
                 {

@@ -35,14 +35,16 @@ namespace BrataTix.Module.CaptureScreen.Utils
             CtrlShutdown = 6
         }
 
-        public delegate void ControlEventHandler(ConsoleEvent consoleEvent);
+        public delegate bool ControlEventHandler(ConsoleEvent consoleEvent);
         /// <summary>
-        /// Forwards to ControlEvent subscribers; with none attached, the event is dropped.
+        /// Forwards to ControlEvent subscribers and tells Windows whether they handled the event;
+        /// with none attached, false passes it on to the next handler.
         /// </summary>
-        private static void Handler(ConsoleEvent consoleEvent)
+        private static bool Handler(ConsoleEvent consoleEvent)
         {
             if (ControlEvent != null)
-                ControlEvent(consoleEvent);
+                return ControlEvent(consoleEvent);
+            return false;
         }
 
     }

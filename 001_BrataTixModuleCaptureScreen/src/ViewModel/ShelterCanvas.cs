@@ -631,13 +631,13 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             msg += "{";
             msg += "\"rect\":";
             msg += "{";
-            msg += "\"x\":" + selectionRegion.X.ToString();
+            msg += "\"x\":" + selectionRegion.X.ToString(System.Globalization.CultureInfo.InvariantCulture);
             msg += ",";
-            msg += "\"y\":" + selectionRegion.Y.ToString();
+            msg += "\"y\":" + selectionRegion.Y.ToString(System.Globalization.CultureInfo.InvariantCulture);
             msg += ",";
-            msg += "\"w\":" + selectionRegion.Width.ToString();
+            msg += "\"w\":" + selectionRegion.Width.ToString(System.Globalization.CultureInfo.InvariantCulture);
             msg += ",";
-            msg += "\"h\":" + selectionRegion.Height.ToString();
+            msg += "\"h\":" + selectionRegion.Height.ToString(System.Globalization.CultureInfo.InvariantCulture);
             msg += "}";
             msg += "}";
             SendStatusToWindow(3215, msg);
