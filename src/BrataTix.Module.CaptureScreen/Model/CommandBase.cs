@@ -32,7 +32,7 @@ namespace BrataTix.Module.CaptureScreen.Model
 
         #endregion
 
-        #region Fileds
+        #region Fields
         Func<object, bool> _canExecute;
         Action<object> _execute;
         #endregion

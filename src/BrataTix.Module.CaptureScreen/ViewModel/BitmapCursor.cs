@@ -20,7 +20,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         #endregion
 
         #region Methods
-        public static Cursor CreateCrossCursorFormStyle(Style style)
+        public static Cursor CreateCrossCursorFromStyle(Style style)
         {
             return CreateCursor(style, null);
         }

@@ -8,7 +8,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
 {
     /// <summary>
     /// Owns the capture window. The window's ShelterCanvas reads eAppType and magnifierVisual
-    /// from here and calls Cancle to close.
+    /// from here and calls Cancel to close.
     /// </summary>
     public class ClipScreenImageWindowViewModel : NotificationObjectBase
     {
@@ -41,7 +41,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             this.window.ShowDialog();
         }
 
-        public void Cancle()
+        public void Cancel()
         {
             this.window.Close();
         }

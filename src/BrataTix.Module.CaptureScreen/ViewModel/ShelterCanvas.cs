@@ -25,7 +25,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         #region Properties
 
         [DllImport("User32.dll")]
-        public static extern int SendMessage(int hwnd, int msg, int wParam,ref COPYDATASTRUCT IParam);
+        public static extern int SendMessage(int hwnd, int msg, int wParam,ref COPYDATASTRUCT lParam);
 
         [DllImport("User32.dll")]
         public static extern int FindWindow(string lpClassName, string lpWindowName);
@@ -63,7 +63,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         private Point? selectionEndPoint = null;
         private ClipScreenImageWindowViewModel windowOwner;
         CaptureScreetMenuView menuView = null;
-        Style cusorSyle = null;
+        Style cursorStyle = null;
         VisualBrush magnifiervb = null;
         private enum UpdateMaskType
         {
@@ -85,7 +85,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         {
             Loaded += new RoutedEventHandler(OnLoaded);
             Focusable = true;
-            Loaded += (x, y) =>
+            Loaded += (sender, e) =>
             {
                 System.Windows.Input.Keyboard.Focus(this);
             };
@@ -103,9 +103,9 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         {
             try
             {
-                cusorSyle = TryFindResource("ClipCursor") as Style;
+                cursorStyle = TryFindResource("ClipCursor") as Style;
 
-                Cursor = BitmapCursor.CreateCrossCursorFormStyle(cusorSyle);
+                Cursor = BitmapCursor.CreateCrossCursorFromStyle(cursorStyle);
                 this.Background = Brushes.Transparent;
 
                 Style rectStyle = TryFindResource("RectangleStyle") as Style;
@@ -124,8 +124,8 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                     // Fallback when the style is missing: white at alpha 120 for the mask, opaque
                     // blue for the border.
                     maskBrush = new SolidColorBrush(
-                        Color.FromArgb((byte)120, (byte)255, (byte)255, (byte)255));
-                    borderBrush = new SolidColorBrush(Color.FromArgb((byte)255, (byte)49, (byte)106, (byte)196));
+                        Color.FromArgb(120, 255, 255, 255));
+                    borderBrush = new SolidColorBrush(Color.FromArgb(255, 49, 106, 196));
                 }
                 maskRectTop.Fill = maskRectBottom.Fill
                     = maskRectRight.Fill = maskRectLeft.Fill = maskBrush;
@@ -167,7 +167,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 this.PrepareShowMask(Mouse.GetPosition(this));
                 UpdateShelterRectanglesLayout();
                 this.FinishShowMask();
-                RefshShelterCanvas();
+                RefreshShelterCanvas();
                 // Common mode only. A rectangle filled with a VisualBrush lies over the selection
                 // as the magnifier. Viewport 0..1, relative to the bounding box, fills the whole
                 // rectangle. Viewbox is in absolute units of WindowOwner.magnifierVisual and is
@@ -189,7 +189,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                     UpdateSelectionRegion(this.selectionRegion);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -197,7 +197,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         /// <summary>
         /// The border is laid out first, then the masks; both read only selectionRegion.
         /// </summary>
-        public void RefshShelterCanvas()
+        public void RefreshShelterCanvas()
         {
             UpdateSelectionBorderLayout();
             UpdateShelterRectanglesLayout();
@@ -392,7 +392,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             {
                 if (e.ClickCount >= 2)
                 {
-                    WindowOwner.Cancle();
+                    WindowOwner.Cancel();
                 }
               
             }
@@ -402,15 +402,15 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         {
             // Cursor position in screen coordinates from Windows Forms rather than the WPF event.
             // It also positions the magnifier below.
-            System.Drawing.Point p2 = new System.Drawing.Point(System.Windows.Forms.Cursor.Position.X, System.Windows.Forms.Cursor.Position.Y);
-            this.Cursor = BitmapCursor.GetCursorAndPoint(cusorSyle, p2);
+            System.Drawing.Point cursorPosition = System.Windows.Forms.Cursor.Position;
+            this.Cursor = BitmapCursor.GetCursorAndPoint(cursorStyle, cursorPosition);
             // Only moves over the canvas or a mask reshape the region; e.Handled stops further
             // routing.
             if (this.IsMouseOnThis(e))
             {
                 this.UpdateSelectionRegion(e, UpdateMaskType.ForMouseMoving);
                 e.Handled = true;
-                this.RefshShelterCanvas();
+                this.RefreshShelterCanvas();
             }
             // magnifiervb stays null outside Common mode, so this always returns there. It also
             // returns while the region has no area.
@@ -429,10 +429,10 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 Rect viewportrect = magnifiervb.Viewbox;
                 double widthhalf = viewportrect.Width / 2;
                 double heighthalf = viewportrect.Height / 2;
-                viewportrect.X = p2.X - widthhalf;
-                viewportrect.Y = p2.Y - heighthalf;
+                viewportrect.X = cursorPosition.X - widthhalf;
+                viewportrect.Y = cursorPosition.Y - heighthalf;
                 magnifiervb.Viewbox = viewportrect;
-                double curX = p2.X - rectangle.Width / 2;
+                double curX = cursorPosition.X - rectangle.Width / 2;
                 if (curX <= 0)
                 {
                     curX = 0;
@@ -441,7 +441,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 {
                     curX = this.ActualWidth - rectangle.Width;
                 }
-                double curY = p2.Y - rectangle.Height / 2;
+                double curY = cursorPosition.Y - rectangle.Height / 2;
                 if (curY <= 0)
                 {
                     curY = 0;
@@ -450,9 +450,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 {
                     curY = this.ActualHeight - rectangle.Height;
                 }
-                double width = rectangle.Width;
-                double height = rectangle.Height;
-                Rect rect = new Rect(curX, curY, width, height);
+                Rect rect = new Rect(curX, curY, rectangle.Width, rectangle.Height);
                 this.selectionRegion = rect;
                 this.UpdateSelectionRegion(rect);
             }
@@ -462,7 +460,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
         {
            
-            this.Cursor = BitmapCursor.CreateCrossCursorFormStyle(cusorSyle);
+            this.Cursor = BitmapCursor.CreateCrossCursorFromStyle(cursorStyle);
             this.FinishShowMask();
             if (this.IsMouseOnThis(e))
             {
@@ -489,7 +487,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 this.ClearSelectionData();
                 this.UpdateShelterRectanglesLayout();
                 this.FinishShowMask();
-                this.RefshShelterCanvas();
+                this.RefreshShelterCanvas();
                 base.OnMouseRightButtonUp(e);
                 menuView.Visibility = Visibility.Collapsed;
             }
@@ -506,7 +504,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             switch (e.Key)
             {
                 case Key.Escape:
-                    WindowOwner.Cancle();
+                    WindowOwner.Cancel();
                     break;
                 case Key.LeftAlt:
                 case Key.RightAlt:
@@ -525,7 +523,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             if (e.ClickCount >= 2 && IsMouseOnThis(e))
             {
                 if (this.WindowOwner != null)
-                    WindowOwner.Cancle();
+                    WindowOwner.Cancel();
             }
         }
         #endregion
@@ -606,11 +604,11 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             if (windowHandle != 0)
             {
                 int len = System.Text.Encoding.Default.GetBytes(msg).Length;
-                COPYDATASTRUCT mypoint;
-                mypoint.dwData = (IntPtr)100;
-                mypoint.lpData = msg;
-                mypoint.cData = len+1;
-                SendMessage(windowHandle, WM_COPYDATA, cmd, ref mypoint);
+                COPYDATASTRUCT copyData;
+                copyData.dwData = (IntPtr)100;
+                copyData.lpData = msg;
+                copyData.cData = len+1;
+                SendMessage(windowHandle, WM_COPYDATA, cmd, ref copyData);
             }
         }
 
@@ -651,16 +649,14 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 rectangle.Height = region.Height;
                 SetLeft(rectangle, region.X);
                 SetTop(rectangle, region.Y);
-                System.Drawing.Point p1 = new System.Drawing.Point(System.Windows.Forms.Cursor.Position.X, System.Windows.Forms.Cursor.Position.Y);
+                System.Drawing.Point cursorPosition = System.Windows.Forms.Cursor.Position;
                 if (lastpoint.X==0&&lastpoint.Y==0)
                 {
-                    lastpoint = p1;
+                    lastpoint = cursorPosition;
                 }
-                double left = region.X;
-                double top = region.Y;
                 // The viewbox starts at the region's centre and is half its size. For example,
                 // region (760,340,400,400) gives viewbox (960,540,200,200).
-                myVisual.Viewbox = new Rect(left + (region.Width / 2), top + (region.Height / 2), region.Width / 2, region.Height / 2);
+                myVisual.Viewbox = new Rect(region.X + (region.Width / 2), region.Y + (region.Height / 2), region.Width / 2, region.Height / 2);
                 rectangle.Fill = myVisual;
                 magnifiervb = rectangle.Fill as VisualBrush;
                 // magnifiervb becomes non-null here, which enables the magnifier branch in
@@ -670,7 +666,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             }
             this.UpdateShelterRectanglesLayout();
             this.FinishShowMask();
-            this.RefshShelterCanvas();
+            this.RefreshShelterCanvas();
         }
 
         /// <summary>

@@ -18,9 +18,9 @@ namespace BrataTix.Module.CaptureScreen.Views
         /// <summary>
         /// The menu is a child of the ShelterCanvas, whose owner closes the overlay.
         /// </summary>
-        private void Cancle_Click(object sender, RoutedEventArgs e)
+        private void Cancel_Click(object sender, RoutedEventArgs e)
         {
-            (this.Parent as ShelterCanvas).WindowOwner.Cancle();
+            (this.Parent as ShelterCanvas).WindowOwner.Cancel();
         }
     }
 }
