@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
-using System.Windows.Shapes;
 using TorveNix;
 using System.Windows.Threading;
 
@@ -42,7 +41,7 @@ namespace TorveNix.Controls
         public void ShowWin(int type)
         {
             #region 消息线程
-            int countT = 0;
+            int messageIndex = 0;
             // Type 0 shows one fixed message. Types 1, 2 and 3 cycle through the page, office-open
             // and office-close lists every 1.5 s until the window closes. Any other value leaves tb
             // empty, but the close timer still starts.
@@ -56,16 +55,15 @@ namespace TorveNix.Controls
                 {
                     while (!this.isClosed)
                     {
-                        // countT is read and advanced only inside the dispatched action, so only
-                        // the UI thread touches it. It wraps from 4 back to 0, which relies on
-                        // each message list holding exactly five entries.
+                        // messageIndex is read and advanced only inside the dispatched action, so
+                        // only the UI thread touches it. It wraps back to 0 at the end of the list.
                         this.Dispatcher.BeginInvoke(new Action(() => 
                         {
-                            this.tb.Text = pageLoadingTxt[countT];
-                            countT++;
-                            if (countT == 5)
+                            this.tb.Text = pageLoadingTxt[messageIndex];
+                            messageIndex++;
+                            if (messageIndex == pageLoadingTxt.Length)
                             {
-                                countT = 0;
+                                messageIndex = 0;
                             }
                         }));
                         System.Threading.Thread.Sleep(1500);
@@ -80,11 +78,11 @@ namespace TorveNix.Controls
                     {
                         this.Dispatcher.BeginInvoke(new Action(() =>
                         {
-                            this.tb.Text = officeLoadingTxt[countT];
-                            countT++;
-                            if (countT == 5)
+                            this.tb.Text = officeLoadingTxt[messageIndex];
+                            messageIndex++;
+                            if (messageIndex == officeLoadingTxt.Length)
                             {
-                                countT = 0;
+                                messageIndex = 0;
                             }
                         }));
                         System.Threading.Thread.Sleep(1500);
@@ -100,11 +98,11 @@ namespace TorveNix.Controls
                     {
                         this.Dispatcher.BeginInvoke(new Action(() =>
                         {
-                            this.tb.Text = officeCloseLoadingTxt[countT];
-                            countT++;
-                            if (countT == 5)
+                            this.tb.Text = officeCloseLoadingTxt[messageIndex];
+                            messageIndex++;
+                            if (messageIndex == officeCloseLoadingTxt.Length)
                             {
-                                countT = 0;
+                                messageIndex = 0;
                             }
                         }));
                         System.Threading.Thread.Sleep(1500);
@@ -120,20 +118,20 @@ namespace TorveNix.Controls
             {
                 try
                 {
-                    int tmep = 15;
+                    int secondsLeft = 15;
                     while (true)
                     {
-                        if (tmep == 0)
+                        if (secondsLeft == 0)
                         {
                             this.Dispatcher.BeginInvoke(new Action(() => this.Close()));
                             // The thread ends once Close is queued.
                             break;
                         }
-                        tmep--;
+                        secondsLeft--;
                         System.Threading.Thread.Sleep(1000);
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     
                 }

@@ -41,30 +41,16 @@ namespace TorveNix.Controls
             this.txtMsg.Padding = new Thickness(0, 0, 20 / scalRate, 0);
             this.txtMsg.Margin = new Thickness(45 / scalRate, 28 / scalRate, 0, 0);
 
-            var typeBtn1 = btnType1;
-            var typeBtn2 = btnType2;
-            var typeBtn3 = btnType3;
-            var noBtn = btnNo;
-            var yesBtn = btnYes;
-
             #region 
             this.btnFix.Width = this.btnUnAuto.Width = 72 / scalRate;
-            yesBtn.Width = noBtn.Width = 72 / scalRate;
+            this.btnYes.Width = this.btnNo.Width = 72 / scalRate;
             this.cbxAutoRepair.Width = 100 / scalRate;
-            typeBtn3.Width = typeBtn2.Width = typeBtn1.Width = 50 / scalRate;
+            this.btnType3.Width = this.btnType2.Width = this.btnType1.Width = 50 / scalRate;
 
             this.btnNo.Margin = new Thickness(20 / scalRate, 0, 0, 0);
-            this.btnYes.Margin = noBtn.Margin = this.btnUnAuto.Margin = this.btnFix.Margin = typeBtn1.Margin = typeBtn3.Margin = typeBtn2.Margin = new Thickness(20 / scalRate, 0, 0, 0);
+            this.btnYes.Margin = this.btnNo.Margin = this.btnUnAuto.Margin = this.btnFix.Margin = this.btnType1.Margin = this.btnType3.Margin = this.btnType2.Margin = new Thickness(20 / scalRate, 0, 0, 0);
 
-            var typeText3 = tbt3;
-            var typeText2 = tbt2;
-            var typeText1 = tbt1;
-            var autoText = tbAuto1;
-            var text3 = tb3;
-            var text2 = tb2;
-            var text1 = tb1;
-
-            autoText.FontSize = text1.FontSize = text2.FontSize = text3.FontSize = typeText1.FontSize = typeText2.FontSize = typeText3.FontSize = cbxAutoRepair.FontSize = 14 / scalRate;
+            this.tbAuto1.FontSize = this.tb1.FontSize = this.tb2.FontSize = this.tb3.FontSize = this.tbt1.FontSize = this.tbt2.FontSize = this.tbt3.FontSize = cbxAutoRepair.FontSize = 14 / scalRate;
             gridButton.Margin = new Thickness(0, 0, 30 / scalRate, 0);
             #endregion
 

@@ -78,28 +78,28 @@ namespace TorveNix.Controls
             // When there is no neighbour, a detached new Border is returned instead of null. This
             // happens for prev on bt1 and for next on bt5. Callers then restyle that Border, and
             // nothing visible changes.
-            Border t=new Border();
+            Border neighbour=new Border();
             switch (Convert.ToInt32(lastBorder.Tag))
             {
                 case 1:
                     if (!prev)
-                        t = bt2;
+                        neighbour = bt2;
                     break;
                 case 2:
-                    t = prev ? bt1 : bt3;
+                    neighbour = prev ? bt1 : bt3;
                     break;
                 case 3:
-                    t = prev ? bt2: bt4;
+                    neighbour = prev ? bt2: bt4;
                     break;
                 case 4:
-                    t = prev ? bt3 : bt5;
+                    neighbour = prev ? bt3 : bt5;
                     break;
                 case 5:
                     if (prev)
-                        t = bt4;
+                        neighbour = bt4;
                     break;
             }
-            return t;
+            return neighbour;
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace TorveNix.Controls
         /// <summary>
         /// 更换页码数
         /// </summary>
-        private void ButtonTextChage()
+        private void ButtonTextChange()
         {
             // Renumbers the dots around the current page so the middle dot, bt3, is always the
             // current page. When _pageNow is 7, the dots read 5, 6, 7, 8, 9. The Tag values stay 1
@@ -148,7 +148,7 @@ namespace TorveNix.Controls
             if (_allPageCount > 5 && _pageNow > 3 && _pageNow < _allPageCount - 1)
             {
                 _pageNow--;
-                ButtonTextChage();
+                ButtonTextChange();
                 _lastPageBorder = bt3;
             }
             else if((_allPageCount>5&&(_pageNow>=_allPageCount-1 || _pageNow<=3))||_allPageCount<=5)
@@ -188,7 +188,7 @@ namespace TorveNix.Controls
             if (_allPageCount > 5 && _pageNow >= 3 && _pageNow < _allPageCount - 2)
             {
                 _pageNow++;
-                ButtonTextChage();
+                ButtonTextChange();
                 _lastPageBorder = bt3;
             }
             else if ((_allPageCount > 5 && (_pageNow >= _allPageCount - 2 || _pageNow < 3)) || _allPageCount <= 5)
@@ -217,15 +217,15 @@ namespace TorveNix.Controls
             // Jumps to the page held in the clicked dot's Uid. The old highlight is cleared first
             // so that exactly one dot stays filled.
             ChangeButtonStatus(_lastPageBorder, false);
-            int nBt = Convert.ToInt32(nextB.Uid);
-            if (nBt == 1)
+            int pageNumber = Convert.ToInt32(nextB.Uid);
+            if (pageNumber == 1)
             {
                 pagePrevTB.Foreground = new SolidColorBrush(Color.FromArgb(255, 214, 214, 214));
                 b1.Cursor = Cursors.Arrow;
                 pageNextTB.Foreground = new SolidColorBrush(Color.FromArgb(255, 102, 102, 102));
                 b2.Cursor = Cursors.Hand;
             }
-            else if (nBt == _allPageCount)
+            else if (pageNumber == _allPageCount)
             {
                 pagePrevTB.Foreground = new SolidColorBrush(Color.FromArgb(255, 102, 102, 102));
                 b1.Cursor = Cursors.Hand;
@@ -239,17 +239,17 @@ namespace TorveNix.Controls
                 pageNextTB.Foreground = new SolidColorBrush(Color.FromArgb(255, 102, 102, 102));
                 b2.Cursor = Cursors.Hand;
             }
-            _pageNow = nBt;
+            _pageNow = pageNumber;
             // Central pages put the highlight on bt3 and renumber around it. Page 2 and page
             // count-1 pin the window to its first or last five pages, with bt2 or bt4 highlighted.
             // This keeps the window from showing pages below 1 or above the count.
-            if (_allPageCount > 5 && nBt >= 3 && nBt <= _allPageCount-2)
+            if (_allPageCount > 5 && pageNumber >= 3 && pageNumber <= _allPageCount-2)
             {
                 ChangeButtonStatus(bt3, true);
                 _lastPageBorder = bt3;
-                ButtonTextChage();
+                ButtonTextChange();
             }
-            else if (_allPageCount > 5 && nBt == 2)
+            else if (_allPageCount > 5 && pageNumber == 2)
             {
                 ChangeButtonStatus(bt2, true);
                 _lastPageBorder = bt2;
@@ -259,7 +259,7 @@ namespace TorveNix.Controls
                 bt4.Uid = "4";
                 bt5.Uid = "5";
             }
-            else if (_allPageCount > 5 && nBt == _allPageCount - 1)
+            else if (_allPageCount > 5 && pageNumber == _allPageCount - 1)
             {
                 ChangeButtonStatus(bt4, true);
                 _lastPageBorder = bt4;
@@ -269,7 +269,7 @@ namespace TorveNix.Controls
                 bt4.Uid = Convert.ToString(_allPageCount-1);
                 bt5.Uid = Convert.ToString(_allPageCount);
             }
-            else if(_allPageCount<=5 || nBt==1 || nBt==_allPageCount)
+            else if(_allPageCount<=5 || pageNumber==1 || pageNumber==_allPageCount)
             {
                 ChangeButtonStatus(nextB, true);
                 _lastPageBorder = nextB;
