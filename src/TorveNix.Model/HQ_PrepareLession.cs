@@ -161,8 +161,7 @@ namespace TorveNix.Model
 
 
         /// <summary>
-        /// This has no summary of its own; it exposes the int-keyed dictionary of selected file
-        /// types.
+        /// The selected file types, keyed by an int.
         /// </summary>
         public Dictionary<int, List<string>> DocumentSelectedFilesTypes
         {
@@ -183,8 +182,7 @@ namespace TorveNix.Model
         }
 
         /// <summary>
-        /// The name is spelled VdeoTypeList, so callers must use that exact spelling. It returns
-        /// the video type list.
+        /// The video type list.
         /// </summary>
         public List<string> VdeoTypeList
         {
@@ -230,9 +228,6 @@ namespace TorveNix.Model
         /// 章节名称
         /// </summary>
         public string Name { get; set; }
-        /// <summary>
-        /// Nstar is not described here and is used as it stands.
-        /// </summary>
         public int Nstar { get; set; }
         /// <summary>
         /// 状态

@@ -1,8 +1,7 @@
 namespace TorveNix.Model
 {
     /// <summary>
-    /// A logged-in user. The summary on Phase lists school-stage codes, while UserType is a
-    /// separate field that carries no description of its own.
+    /// A logged-in user.
     /// </summary>
     public class HQ_User
     {
